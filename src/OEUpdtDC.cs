@@ -9,6 +9,11 @@ namespace MODOEUPDTDC
 {
     public partial class OEUpdtDC : System.Windows.Forms.Form
     {
+        private string mQuery;
+
+        // 0 (VariantType.Empty) is view mode; 1 or more is add mode, given by the start.
+        internal object AddMode = VariantType.Empty;
+
         /// <summary>
         /// Doubles every single quote so a value stays inside its SQL string literal. For example,
         /// O'Neil becomes O''Neil. A null value gives an empty string, so callers can pass TextBox
@@ -17,6 +22,38 @@ namespace MODOEUPDTDC
         private static string SqlText(string value)
         {
             return value == null ? "" : value.Replace("'", "''");
+        }
+
+        private void OEUpdtDC_Load(object sender, EventArgs e)
+        {
+            // The locations of the branch fill the location choice of the line entry.
+            mQuery = "select locacode,locadesc from location where brancode=? order by locacode";
+            locadesc.DisplayMember = "locadesc";
+            locadesc.ValueMember = "locacode";
+            locadesc.DataSource = DBFunctions.getdata(DBFunctions.dsnCompType, DBFunctions.dsnCompStr, mQuery, DLLModule.sBranCode);
+        }
+
+        /// <summary>
+        /// Loads the note named by vochtype and vochno: its account code and name, its lines and
+        /// totals. A note that is not there leaves the header and the grid empty.
+        /// </summary>
+        private void InitReco()
+        {
+            corrcode.Text = "";
+            corrdesc.Text = "";
+            mQuery = "select a.corrcode,c.acctdesc from glmast a ";
+            mQuery += "left join glaccts c on c.brancode=a.brancode and c.acctcode=a.corrcode ";
+            mQuery += "where a.brancode=? and a.vochtype=? and a.vochno=?";
+            DataTable dt = DBFunctions.getdata(DBFunctions.dsnCompType, DBFunctions.dsnCompStr, mQuery, DLLModule.sBranCode, vochtype.Text, vochno.Text);
+            bool ii = dt.Rows.Count >= 1;
+            if (ii)
+            {
+                corrcode.Text = Conversions.ToString(Interaction.IIf(Information.IsDBNull(dt.Rows[0]["corrcode"]), "", dt.Rows[0]["corrcode"]));
+                corrdesc.Text = Conversions.ToString(Interaction.IIf(Information.IsDBNull(dt.Rows[0]["acctdesc"]), "", dt.Rows[0]["acctdesc"]));
+            }
+
+            PopulateDataGridView();
+            RefrTotal();
         }
 
         private void cmdPrev_Click(object sender, EventArgs e)
@@ -326,6 +363,36 @@ namespace MODOEUPDTDC
             Find_Now();
         }
 
+        /// <summary>
+        /// Lists the notes of the branch and type in FindGrid, the note number in the second
+        /// column. FindAcct keeps the notes whose account code or name holds its text, FindItem
+        /// those with a line whose item code or name holds it. Summary gives a row a note, Detail
+        /// a row a line.
+        /// </summary>
+        private void Find_Now()
+        {
+            string acct = Strings.Trim(FindAcct.Text);
+            string item = Strings.Trim(FindItem.Text);
+            bool ii = detail_summary.Text == "Detail";
+            if (ii)
+                mQuery = "select a.vochdate,a.vochno,a.corrcode,c.acctdesc,b.itemcode,d.itemdesc,b.qty,b.rate,b.amount ";
+            else
+                mQuery = "select a.vochdate,a.vochno,a.corrcode,c.acctdesc,sum(b.qty) as qty,sum(b.amount) as amount ";
+            mQuery += "from ((glmast a ";
+            mQuery += "left join glaccts c on c.brancode=a.brancode and c.acctcode=a.corrcode) ";
+            mQuery += "left join ictran b on b.brancode=a.brancode and b.vochtype=a.vochtype and b.vochno=a.vochno) ";
+            mQuery += "left join icitems d on d.brancode=b.brancode and d.itemcode=b.itemcode ";
+            mQuery += "where a.brancode=? and a.vochtype=? and (?='' or a.corrcode like ? or c.acctdesc like ?) ";
+            mQuery += "and (?='' or exists (select 1 from ictran e left join icitems f on f.brancode=e.brancode and f.itemcode=e.itemcode ";
+            mQuery += "where e.brancode=a.brancode and e.vochtype=a.vochtype and e.vochno=a.vochno and (e.itemcode like ? or f.itemdesc like ?))) ";
+            if (ii)
+                mQuery += "order by a.vochno,b.tranno";
+            else
+                mQuery += "group by a.vochdate,a.vochno,a.corrcode,c.acctdesc order by a.vochno";
+            FindGrid.DataSource = DBFunctions.getdata(DBFunctions.dsnCompType, DBFunctions.dsnCompStr, mQuery,
+                DLLModule.sBranCode, vochtype.Text, acct, "%" + acct + "%", "%" + acct + "%", item, "%" + item + "%", "%" + item + "%");
+        }
+
         private void POUpdtPUR_Resize(object sender, EventArgs e)
         {
         }
@@ -573,6 +640,23 @@ namespace MODOEUPDTDC
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Sums the quantity and amount of the grid's lines into the two total boxes.
+        /// </summary>
+        private void RefrTotal()
+        {
+            double tqty = 0d;
+            double tamnt = 0d;
+            foreach (DataGridViewRow row in DataGridView1.Rows)
+            {
+                tqty += Conversion.Val(row.Cells["qty"].Value);
+                tamnt += Conversion.Val(row.Cells["amount"].Value);
+            }
+
+            totqty.Text = Conversions.ToString(System.Math.Round(tqty, 4));
+            totamnt.Text = Conversions.ToString(System.Math.Round(tamnt, 2));
         }
 
         private void DataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
