@@ -13,9 +13,10 @@ if ! mariadb -e "select 1" >/dev/null 2>&1; then
   (mysqld_safe >/dev/null 2>&1 &)
   for i in $(seq 30); do mariadb -e "select 1" >/dev/null 2>&1 && break; sleep 1; done
 fi
-if [ ! -e /tmp/.X11-unix/X99 ]; then
+if ! pgrep -f "Xvfb :99" >/dev/null; then
+  rm -f /tmp/.X99-lock /tmp/.X11-unix/X99
   (Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &)
-  sleep 2
+  for i in $(seq 30); do [ -e /tmp/.X11-unix/X99 ] && break; sleep 1; done
 fi
 for db in oedc oedc_test; do
   mariadb -e "create database if not exists $db; create user if not exists 'oedc'@'localhost' identified by 'oedc'; grant all on $db.* to 'oedc'@'localhost';"
