@@ -7,8 +7,8 @@ namespace MODOEUPDTDC
     {
         /// <summary>
         /// Shows a modal list of codes and names of the kind custcode (accounts of the branch) or
-        /// itemcode (items). Enter or a double-click returns the chosen row's field column; Esc
-        /// returns text unchanged.
+        /// itemcode (items of the branch). Enter or a double-click returns the chosen row's field
+        /// column; Esc returns text unchanged.
         /// </summary>
         public static string HelpShow(string kind, string formName, string text, string field, string filter)
         {
@@ -18,7 +18,7 @@ namespace MODOEUPDTDC
                     "select acctcode, acctdesc from glaccts where brancode=? order by acctcode", DLLModule.sBranCode);
             else
                 dt = DBFunctions.getdata(DBFunctions.dsnCompType, DBFunctions.dsnCompStr,
-                    "select itemcode, itemdesc from icitems order by itemcode");
+                    "select itemcode, itemdesc from icitems where brancode=? order by itemcode", DLLModule.sBranCode);
             using (var frm = new HelpForm(dt))
             {
                 bool chosen = frm.ShowDialog() == DialogResult.OK && frm.grid.CurrentRow != null;

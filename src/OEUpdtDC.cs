@@ -295,8 +295,10 @@ namespace MODOEUPDTDC
                     withBlock1.ShowDialog();
                 }
 
-                // Releasing the reference ends the viewer's use of the report object here. The
-                // report is built again on every print or preview.
+                // The viewer and the report object are released here. The report is built again
+                // on every print or preview.
+                dlg.Dispose();
+                ((IDisposable)obj).Dispose();
                 dlg = null;
             }
         }
@@ -744,11 +746,10 @@ namespace MODOEUPDTDC
             if (ii)
             {
                 itemdesc.Text = "";
-                // The item is looked up by code alone, with no branch condition, unlike the
-                // account lookup.
-                mQuery = "Select * from icitems where itemcode='" + SqlText(itemcode.Text) + "' ";
+                // The item is looked up by code within the branch, like the account lookup.
+                mQuery = "Select * from icitems where brancode=? and itemcode='" + SqlText(itemcode.Text) + "' ";
                 DataTable dt = new DataTable();
-                dt = DBFunctions.getdata(DBFunctions.dsnCompType, DBFunctions.dsnCompStr, mQuery);
+                dt = DBFunctions.getdata(DBFunctions.dsnCompType, DBFunctions.dsnCompStr, mQuery, DLLModule.sBranCode);
                 ii = dt.Rows.Count >= 1;
                 if (ii)
                 {
@@ -758,7 +759,7 @@ namespace MODOEUPDTDC
                     // kept.
                     ii = Conversion.Val(rate.Text) <= 0d;
                     if (ii)
-                        rate.Text = Conversions.ToString(Interaction.IIf(Information.IsDBNull(dt.Rows[0]["cost_price"]), 0, Conversion.Val(dt.Rows[0]["cost_price"])));
+                        rate.Text = Conversions.ToString(Information.IsDBNull(dt.Rows[0]["cost_price"]) ? 0 : Conversion.Val(dt.Rows[0]["cost_price"]));
                 }
                 else
                 {

@@ -5,7 +5,7 @@ using System.Data;
 
 namespace CrystalDecisions.CrystalReports.Engine
 {
-    public class ReportClass
+    public class ReportClass : System.ComponentModel.Component
     {
         internal DataTable Data;
         internal readonly SortedDictionary<int, object> Parameters = new SortedDictionary<int, object>();

@@ -24,7 +24,7 @@ namespace MODOEUPDTDC.Tests
             foreach (string sql in new[] {
                 "delete from glaccts", "delete from icitems", "delete from location", "delete from glmast", "delete from ictran",
                 "insert into glaccts (brancode,acctcode,acctdesc) values (1,'C001','Alpha Traders'),(1,'C002','Beta Stores')",
-                "insert into icitems (brancode,itemcode,itemdesc,cost_price) values (1,'I001','Steel Pipe',12.5),(1,'I002','Copper Wire',3)",
+                "insert into icitems (brancode,itemcode,itemdesc,cost_price) values (1,'I001','Steel Pipe',12.5),(1,'I002','Copper Wire',3),(1,'I003','Brass Nut',null)",
                 "insert into location values (1,'L1','Main Store'),(1,'L2','Yard')",
                 "insert into glmast (brancode,vochtype,vochno,corrcode,iscancel) values (1,'DC','0001','C001',0),(1,'DC','0002','C002',0),"
                     + "(1,'DC','0003','C001',0),(1,'DC','0004','C002',1),(1,'PR','0001','C001',0)",
@@ -241,6 +241,11 @@ namespace MODOEUPDTDC.Tests
                 frm.locadesc.SelectedValue = "L2";
                 Raise(frm.itemcode, "OnLostFocus", EventArgs.Empty);
                 Assert.Equal(new[] { "Copper Wire", "11", "-4", "0" }, new[] { frm.itemdesc.Text, frm.rate.Text, frm.itemstock.Text, frm.cost_price.Text });
+
+                frm.rate.Text = "";
+                frm.itemcode.Text = "I003";
+                Raise(frm.itemcode, "OnLostFocus", EventArgs.Empty);
+                Assert.Equal(new[] { "Brass Nut", "0" }, new[] { frm.itemdesc.Text, frm.rate.Text });
 
                 frm.itemcode.Text = "ZZ";
                 Assert.Contains("Invalid Code, Please re-enter correct one!", Dialog(() => Raise(frm.itemcode, "OnLostFocus", EventArgs.Empty)));
