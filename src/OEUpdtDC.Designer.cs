@@ -215,7 +215,7 @@ namespace MODOEUPDTDC
             // events
             //
             this.Load += new System.EventHandler(this.OEUpdtDC_Load);
-            this.Resize += new System.EventHandler(this.POUpdtPUR_Resize);
+            this.Resize += new System.EventHandler(this.OEUpdtDC_Resize);
             this.cmdPrev.Click += new System.EventHandler(this.cmdPrev_Click);
             this.cmdNext.Click += new System.EventHandler(this.cmdNext_Click);
             this.cmdList.Click += new System.EventHandler(this.cmdList_Click);

@@ -395,7 +395,7 @@ namespace MODOEUPDTDC
                 DLLModule.sBranCode, vochtype.Text, acct, "%" + acct + "%", "%" + acct + "%", item, "%" + item + "%", "%" + item + "%");
         }
 
-        private void POUpdtPUR_Resize(object sender, EventArgs e)
+        private void OEUpdtDC_Resize(object sender, EventArgs e)
         {
         }
 
