@@ -45,8 +45,7 @@ namespace MODOEUPDTDC
             mQuery += "left join glaccts c on c.brancode=a.brancode and c.acctcode=a.corrcode ";
             mQuery += "where a.brancode=? and a.vochtype=? and a.vochno=?";
             DataTable dt = DBFunctions.getdata(DBFunctions.dsnCompType, DBFunctions.dsnCompStr, mQuery, DLLModule.sBranCode, vochtype.Text, vochno.Text);
-            bool ii = dt.Rows.Count >= 1;
-            if (ii)
+            if (dt.Rows.Count >= 1)
             {
                 corrcode.Text = Conversions.ToString(Interaction.IIf(Information.IsDBNull(dt.Rows[0]["corrcode"]), "", dt.Rows[0]["corrcode"]));
                 corrdesc.Text = Conversions.ToString(Interaction.IIf(Information.IsDBNull(dt.Rows[0]["acctdesc"]), "", dt.Rows[0]["acctdesc"]));
@@ -66,22 +65,16 @@ namespace MODOEUPDTDC
             mQuery = "select max(vochno) as vochno From glmast Where brancode=" + DLLModule.sBranCode + " and vochtype='" + SqlText(vochtype.Text) + "' and vochno<'" + SqlText(vochno.Text) + "' ";
             DataTable dt = new DataTable();
             dt = DBFunctions.getdata(DBFunctions.dsnCompType, DBFunctions.dsnCompStr, mQuery);
-            // An aggregate query returns one row even when nothing matches. In that case the
-            // column is DBNull, so this branch seldom runs, and the DBNull check below does the
-            // real work.
-            bool ii = dt.Rows.Count <= 0;
-            if (ii)
-            {
-            }
-            else
+            // An aggregate query returns one row even when nothing matches, with the column
+            // DBNull, so the DBNull check below does the real work.
+            if (dt.Rows.Count >= 1)
             {
                 vno = Conversions.ToString(Interaction.IIf(Information.IsDBNull(dt.Rows[0]["vochno"]), "", dt.Rows[0]["vochno"]));
             }
 
             // An empty result means the current note is already the first of its type. The form
             // then keeps showing the current note and does nothing.
-            ii = !(Strings.Len(Strings.Trim(vno)) == 0);
-            if (ii)
+            if (Strings.Len(Strings.Trim(vno)) != 0)
             {
                 vochno.Text = vno;
                 // Sets view mode before reloading. VariantType.Empty is 0, which is below 1, so
@@ -100,18 +93,13 @@ namespace MODOEUPDTDC
             mQuery = "select min(vochno) as vochno From glmast Where brancode=" + DLLModule.sBranCode + " and vochtype='" + SqlText(vochtype.Text) + "' and vochno>'" + SqlText(vochno.Text) + "' ";
             DataTable dt = new DataTable();
             dt = DBFunctions.getdata(DBFunctions.dsnCompType, DBFunctions.dsnCompStr, mQuery);
-            bool ii = dt.Rows.Count <= 0;
-            if (ii)
-            {
-            }
-            else
+            if (dt.Rows.Count >= 1)
             {
                 vno = Conversions.ToString(Interaction.IIf(Information.IsDBNull(dt.Rows[0]["vochno"]), "", dt.Rows[0]["vochno"]));
             }
 
             // Empty means the current note is the last of its type, so nothing changes.
-            ii = !(Strings.Len(Strings.Trim(vno)) == 0);
-            if (ii)
+            if (Strings.Len(Strings.Trim(vno)) != 0)
             {
                 vochno.Text = vno;
                 AddMode = VariantType.Empty;
@@ -128,8 +116,7 @@ namespace MODOEUPDTDC
         {
             // Lookup help opens only in add or edit mode, when AddMode is 1 or more. In view mode
             // the code cannot be changed this way.
-            bool ii = !((int)AddMode < 1);
-            if (ii)
+            if ((int)AddMode >= 1)
             {
                 corrcode.Text = HelpModule.HelpShow("custcode", this.Name, corrcode.Text, "acctcode", "");
                 corrcode.Focus();
@@ -138,8 +125,7 @@ namespace MODOEUPDTDC
 
         private void corrcode_KeyDown(object sender, KeyEventArgs e)
         {
-            bool ii = !((int)AddMode < 1);
-            if (ii)
+            if ((int)AddMode >= 1)
             {
                 if (e.KeyCode == Keys.F2)
                 {
@@ -153,21 +139,18 @@ namespace MODOEUPDTDC
         {
             // Clears the name first so an old description never stays next to a new or blank code.
             corrdesc.Text = "";
-            bool ii = !(Strings.Len(Strings.Trim(corrcode.Text)) == 0);
-            if (ii)
+            if (Strings.Len(Strings.Trim(corrcode.Text)) != 0)
             {
                 DataTable dt;
                 mQuery = "Select * from glaccts where brancode=" + DLLModule.sBranCode + " and acctcode='" + SqlText(corrcode.Text) + "' ";
                 dt = DBFunctions.getdata(DBFunctions.dsnCompType, DBFunctions.dsnCompStr, mQuery);
-                ii = dt.Rows.Count >= 1;
-                if (ii)
+                if (dt.Rows.Count >= 1)
                     corrdesc.Text = Conversions.ToString(Interaction.IIf(Information.IsDBNull(dt.Rows[0]["acctdesc"]), "", dt.Rows[0]["acctdesc"]));
                 else
                 {
                     // The invalid-code message appears only while editing. In view mode an unknown
                     // code just leaves the description blank, and focus is not forced back.
-                    ii = !(Strings.Len(Strings.Trim(corrcode.Text)) == 0) & (int)AddMode >= 1;
-                    if (ii)
+                    if (Strings.Len(Strings.Trim(corrcode.Text)) != 0 & (int)AddMode >= 1)
                     {
                         Interaction.MsgBox("Invalid Code, Please re-enter correct one!", MsgBoxStyle.OkOnly);
                         corrcode.Focus();
@@ -219,8 +202,7 @@ namespace MODOEUPDTDC
 
             DataTable tb = new DataTable("RptTable");
             tb = DBFunctions.getdata(DBFunctions.dsnCompType, DBFunctions.dsnCompStr, mQuery);
-            bool ii = tb.Rows.Count <= 0;
-            if (ii)
+            if (tb.Rows.Count <= 0)
             {
                 // The cursor is reset before the message box, so the box does not show with the
                 // busy cursor.
@@ -231,13 +213,11 @@ namespace MODOEUPDTDC
             {
                 object obj;
 
-                ii = destout == 1;
-                if (ii)
+                if (destout == 1)
                     obj = new OEPrntDCAA();
                 else
                 {
-                    ii = destout == 2;
-                    if (ii)
+                    if (destout == 2)
                         obj = new OEPrntDCSurv();
                     else
                     {
@@ -322,15 +302,9 @@ namespace MODOEUPDTDC
 
         private void FindGrid_DoubleClick(object sender, EventArgs e)
         {
-            int chk;
             // No selection, or a selection on the grid's last row, does nothing. That row is never
             // opened as a note.
-            if (FindGrid.SelectedRows.Count <= 0 || FindGrid.SelectedRows[0].Index == FindGrid.Rows.Count - 1)
-                chk = 0;
-            else
-                chk = 1;
-            bool ii = chk != 0;
-            if (ii)
+            if (FindGrid.SelectedRows.Count > 0 && FindGrid.SelectedRows[0].Index != FindGrid.Rows.Count - 1)
             {
                 string vno = "";
                 {
@@ -340,8 +314,7 @@ namespace MODOEUPDTDC
                     vno = Conversions.ToString(withBlock.SelectedRows[0].Cells[1].Value);
                 }
 
-                ii = !(Strings.Len(Strings.Trim(vno)) == 0);
-                if (ii)
+                if (Strings.Len(Strings.Trim(vno)) != 0)
                 {
                     vochno.Text = vno;
                     // The note opens in view mode, and the tab switch happens before loading so
@@ -375,8 +348,8 @@ namespace MODOEUPDTDC
         {
             string acct = Strings.Trim(FindAcct.Text);
             string item = Strings.Trim(FindItem.Text);
-            bool ii = detail_summary.Text == "Detail";
-            if (ii)
+            bool detail = detail_summary.Text == "Detail";
+            if (detail)
                 mQuery = "select a.vochdate,a.vochno,a.corrcode,c.acctdesc,b.itemcode,d.itemdesc,b.qty,b.rate,b.amount ";
             else
                 mQuery = "select a.vochdate,a.vochno,a.corrcode,c.acctdesc,sum(b.qty) as qty,sum(b.amount) as amount ";
@@ -387,7 +360,7 @@ namespace MODOEUPDTDC
             mQuery += "where a.brancode=? and a.vochtype=? and (?='' or a.corrcode like ? or c.acctdesc like ?) ";
             mQuery += "and (?='' or exists (select 1 from ictran e left join icitems f on f.brancode=e.brancode and f.itemcode=e.itemcode ";
             mQuery += "where e.brancode=a.brancode and e.vochtype=a.vochtype and e.vochno=a.vochno and (e.itemcode like ? or f.itemdesc like ?))) ";
-            if (ii)
+            if (detail)
                 mQuery += "order by a.vochno,b.tranno";
             else
                 mQuery += "group by a.vochdate,a.vochno,a.corrcode,c.acctdesc order by a.vochno";
@@ -704,8 +677,7 @@ namespace MODOEUPDTDC
 
         private void BCan_Click(object sender, EventArgs e)
         {
-            bool ii = !((int)AddMode < 1);
-            if (ii)
+            if ((int)AddMode >= 1)
             {
                 RefrTotal();
                 itemcode.Focus();
@@ -714,8 +686,7 @@ namespace MODOEUPDTDC
 
         private void h_itemcode_Click(object sender, EventArgs e)
         {
-            bool ii = !((int)AddMode < 1);
-            if (ii)
+            if ((int)AddMode >= 1)
             {
                 itemcode.Text = HelpModule.HelpShow("itemcode", this.Name, itemcode.Text, "itemcode", "");
                 itemcode.Focus();
@@ -724,8 +695,7 @@ namespace MODOEUPDTDC
 
         private void itemcode_KeyDown(object sender, KeyEventArgs e)
         {
-            bool ii = !((int)AddMode < 1);
-            if (ii)
+            if ((int)AddMode >= 1)
             {
                 if (e.KeyCode == Keys.F2)
                 {
@@ -742,30 +712,26 @@ namespace MODOEUPDTDC
         private void itemcode_LostFocus(object sender, EventArgs e)
         {
             // Item lookup, rate fill-in and stock display happen only in add or edit mode.
-            bool ii = (int)AddMode >= 1;
-            if (ii)
+            if ((int)AddMode >= 1)
             {
                 itemdesc.Text = "";
                 // The item is looked up by code within the branch, like the account lookup.
                 mQuery = "Select * from icitems where brancode=? and itemcode='" + SqlText(itemcode.Text) + "' ";
                 DataTable dt = new DataTable();
                 dt = DBFunctions.getdata(DBFunctions.dsnCompType, DBFunctions.dsnCompStr, mQuery, DLLModule.sBranCode);
-                ii = dt.Rows.Count >= 1;
-                if (ii)
+                if (dt.Rows.Count >= 1)
                 {
                     itemdesc.Text = Conversions.ToString(Interaction.IIf(Information.IsDBNull(dt.Rows[0]["itemdesc"]), "", dt.Rows[0]["itemdesc"]));
                     // The cost price fills the rate only when the rate is blank or 0 or less. Val
                     // of an empty or non-numeric string is 0. A rate the user already typed is
                     // kept.
-                    ii = Conversion.Val(rate.Text) <= 0d;
-                    if (ii)
+                    if (Conversion.Val(rate.Text) <= 0d)
                         rate.Text = Conversions.ToString(Information.IsDBNull(dt.Rows[0]["cost_price"]) ? 0 : Conversion.Val(dt.Rows[0]["cost_price"]));
                 }
                 else
                 {
                     // A blank code gives no message, only an empty description.
-                    ii = !(Strings.Len(Strings.Trim(itemcode.Text)) == 0);
-                    if (ii)
+                    if (Strings.Len(Strings.Trim(itemcode.Text)) != 0)
                     {
                         Interaction.MsgBox("Invalid Code, Please re-enter correct one!", MsgBoxStyle.OkOnly);
                         itemcode.Focus();
@@ -785,17 +751,15 @@ namespace MODOEUPDTDC
 
         private void qty_TextChanged(object sender, EventArgs e)
         {
-            bool ii = !((int)AddMode < 1);
-            if (ii)
+            if ((int)AddMode >= 1)
                 amount.Text = Conversions.ToString(System.Math.Round(Conversion.Val(qty.Text) * Conversion.Val(rate.Text), 2));
         }
 
         private void rate_TextChanged(object sender, EventArgs e)
         {
-            bool ii = !((int)AddMode < 1);
             // Same formula as the quantity handler, so editing either field keeps the amount
             // current. Change both handlers together.
-            if (ii)
+            if ((int)AddMode >= 1)
                 amount.Text = Conversions.ToString(System.Math.Round(Conversion.Val(qty.Text) * Conversion.Val(rate.Text), 2));
         }
 
