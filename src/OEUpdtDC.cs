@@ -579,17 +579,13 @@ namespace MODOEUPDTDC
             mQuery += "b.qty,b.rate,b.amount,b.discpct,b.discamnt,b.staxpct,b.staxamnt,b.netamnt ";
             mQuery += "From ictran b ";
             mQuery += "left join icitems c on c.brancode=b.brancode and c.itemcode=b.itemcode ";
-            {
-                var withBlock = this;
-                withBlock.mQuery = withBlock.mQuery + "where b.brancode=" + DLLModule.sBranCode + " and b.vochtype='" + SqlText(vochtype.Text) + "' and b.vochno='" + SqlText(vochno.Text) + "' ";
-            }
+            mQuery += "where b.brancode=" + DLLModule.sBranCode + " and b.vochtype='" + SqlText(vochtype.Text) + "' and b.vochno='" + SqlText(vochno.Text) + "' ";
 
             // Lines are listed in tranno order, which matches their numbering in the first column.
             mQuery += "order by b.tranno ";
             DataTable tb = new DataTable();
             tb = DBFunctions.getdata(DBFunctions.dsnCompType, DBFunctions.dsnCompStr, mQuery);
-            var loopTo = tb.Rows.Count - 1;
-            for (int r = 0, loopTo1 = loopTo; r <= loopTo1; r++)
+            for (int r = 0; r <= tb.Rows.Count - 1; r++)
             {
                 {
                     var withBlock1 = tb;
